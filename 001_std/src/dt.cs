@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Security.Permissions;
+/// <summary>
+/// Opaque native type; Size 0x4c must match its native counterpart.
+/// </summary>
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 0x4c)]
+internal struct dt
+{
+    private int _BitOperationAssignmentOp;
+}
