@@ -10,11 +10,15 @@ public struct jsonitem
     private unsafe long __vfptr;
 
     /// <summary>
-    /// Only the values used here are declared; item_bool is 3 to match the native enum numbering.
+    /// The kinds of JSON value; item_bool is 3 to match the native enum numbering.
     /// </summary>
     public enum itemtype
     {
         item_null = 0,
-        item_bool = 3
+        item_object = 1,
+        item_array = 2,
+        item_bool = 3,
+        item_string = 4,
+        item_number = 5
     }
 }

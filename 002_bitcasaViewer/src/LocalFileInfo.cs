@@ -16,7 +16,7 @@ namespace bitcasaViewer
 
         /// <summary>
         /// Depth-first walk: each directory is listed before its own contents, and files come after
-        /// all subdirectories. Directory entries keep size 0.
+        /// all subdirectories. Files carry their length; directory entries keep size 0.
         /// </summary>
         public static List<LocalFileInfo> ListDir(string rootdir)
         {
@@ -34,8 +34,9 @@ namespace bitcasaViewer
             foreach (var path in Directory.GetFiles(rootdir))
             {
                 LocalFileInfo item = new LocalFileInfo();
-                FileInfo fi = new FileInfo(path);
+                System.IO.FileInfo fi = new System.IO.FileInfo(path);
                 item.name = fi.FullName;
+                item.size = fi.Length;
                 item.CreationTime = fi.CreationTime;
                 item.LastWriteTime = fi.LastWriteTime;
                 result.Add(item);

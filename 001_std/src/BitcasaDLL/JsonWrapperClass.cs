@@ -59,6 +59,12 @@ namespace BitcasaDLL
 	public class json_stringWrapper : jsonitemWrapper
 	{
 		string value;
+		public json_stringWrapper(string json, string value)
+		{
+			this.type = jsonitem.itemtype.item_string;
+			this.json = json;
+			this.value = value;
+		}
 		public override string GetString()
 		{
 			return value;
@@ -69,6 +75,12 @@ namespace BitcasaDLL
 	public class json_numberWrapper : jsonitemWrapper
 	{
 		public double value;
+		public json_numberWrapper(string json, double value)
+		{
+			this.type = jsonitem.itemtype.item_number;
+			this.json = json;
+			this.value = value;
+		}
 		public override double GetDouble()
 		{
 			return value;
@@ -84,12 +96,38 @@ namespace BitcasaDLL
 	public class json_objectWrapper : jsonitemWrapper
 	{
 		readonly Hashtable members;
+		public json_objectWrapper(string json, Hashtable members)
+		{
+			this.type = jsonitem.itemtype.item_object;
+			this.json = json;
+			this.members = members;
+		}
 		public override ulong size { get { return (ulong)members.Count; } }
+		/// <summary>
+		/// A missing member reads as a null item.
+		/// </summary>
+		public override jsonitemWrapper this[string key]
+		{
+			get
+			{
+				return members[key] as jsonitemWrapper ?? new jsonitemWrapper();
+			}
+		}
 	}
 	[System.Reflection.DefaultMember("Item")]
 	public class json_arrayWrapper : jsonitemWrapper
 	{
 		readonly List<jsonitemWrapper> array;
+		public json_arrayWrapper(string json, List<jsonitemWrapper> array)
+		{
+			this.type = jsonitem.itemtype.item_array;
+			this.json = json;
+			this.array = array;
+		}
 		public override ulong size { get { return (ulong)array.Count; } }
+		public override jsonitemWrapper Items(ulong index)
+		{
+			return array[(int)index];
+		}
 	}
 }
