@@ -111,9 +111,15 @@ namespace bitcasaViewer.Tests
         [Fact]
         public void ListChildGivesTheDirectChildrenOnly()
         {
-            Folder(Folder(drive, "A"), "B");
+            var a = Folder(drive, "A");
+            Folder(a, "B");
             Uploaded(drive, "c.txt", "c");
             Assert.Equal(new[] { "A", "c.txt" }, server.listChild(drive.fullpath).Select(x => x.name).OrderBy(n => n));
+            // A sibling whose name starts with the folder's, and one that differs only in case.
+            Uploaded(Folder(drive, "A2"), "x.txt", "x");
+            Uploaded(Folder(drive, "a"), "b2.txt", "b");
+            Uploaded(a, "c.txt", "c");
+            Assert.Equal(new[] { "B", "c.txt" }, server.listChild(a.fullpath).Select(x => x.name).OrderBy(n => n, StringComparer.Ordinal));
         }
 
         [Fact]
@@ -185,6 +191,7 @@ namespace bitcasaViewer.Tests
             var copy = BitcasaFileInfo.dirTree[@"\Bitcasa Infinite Drive\target\sub"];
             Assert.NotEqual(folder.path, copy.path);
             Assert.Equal(new[] { "inner.txt" }, Names(copy.path));
+            Assert.Contains(folder.name, server.listChild(drive.fullpath).Select(x => x.name));
         }
 
         [Fact]

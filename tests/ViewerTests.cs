@@ -123,6 +123,7 @@ namespace bitcasaViewer.Tests
         {
             var wrapper = new BitcasaWrapper();
             wrapper.Dispose();
+            wrapper.Dispose();
         }
     }
 }

@@ -29,16 +29,19 @@ unsafe class threadwork: IDisposable
 		{
 			Module1.aag(access_token, true,0);
 			Module1.delete(access_token);
+			access_token = null;
 		}
 		if (URI != null)
 		{
 			Module1.aag(URI, true, 0);
 			Module1.delete(URI);
+			URI = null;
 		}
 		if (buf!=null)
 		{
 			Module1.adw(buf);
 			Module1.delete(buf);
+			buf = null;
 		}
 		if (bitcasa != null)
 		{
@@ -46,6 +49,7 @@ unsafe class threadwork: IDisposable
 			// freed memory.
 			Module1.akm(bitcasa);
 			Module1.delete(bitcasa);
+			bitcasa = null;
 		}
 	}
 

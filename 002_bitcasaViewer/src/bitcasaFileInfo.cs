@@ -85,7 +85,7 @@ namespace bitcasaViewer
         static BitcasaFileInfo()
         {
             dirTree = new System.Collections.Generic.SortedDictionary<
-                string, BitcasaFileInfo>();
+                string, BitcasaFileInfo>(StringComparer.Ordinal);
             PathDirMap = new System.Collections.Generic.SortedDictionary<
                 string, string>();
             dirLoaded = new System.Collections.Generic.SortedDictionary<

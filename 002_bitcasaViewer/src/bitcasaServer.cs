@@ -132,17 +132,18 @@ namespace bitcasaViewer
             ArrayList list = new ArrayList();
             lock (typeof(BitcasaFileInfo))
             {
-                // SortedDictionary keys are ordinal-sorted, so all keys that start with parentpath
-                // form one run; SkipWhile and TakeWhile read only that run.
+                // dirTree keys are ordinal-sorted, so all keys that start with parentpath and its
+                // separator form one run; SkipWhile and TakeWhile read only that run.
+                string prefix = parentpath.TrimEnd('\\') + "\\";
                 var items = BitcasaFileInfo.dirTree
-                    .SkipWhile(x => !x.Key.StartsWith(parentpath))
-                    .TakeWhile(x => x.Key.StartsWith(parentpath));
+                    .SkipWhile(x => !x.Key.StartsWith(prefix, StringComparison.Ordinal))
+                    .TakeWhile(x => x.Key.StartsWith(prefix, StringComparison.Ordinal));
                 foreach (var item in items)
                 {
                     // Keeps direct children only: after the parent and its separator, no further
                     // backslash may appear. With parent "\A", "\A\b" is kept and "\A\b\c" is
                     // dropped.
-                    if (item.Key != parentpath && item.Key.Substring(parentpath.Length + 1).IndexOf('\\') < 0)
+                    if (item.Key != parentpath && item.Key.Substring(prefix.Length).IndexOf('\\') < 0)
                     {
                         list.Add(item.Value);
                     }
@@ -300,9 +301,10 @@ namespace bitcasaViewer
                 lock (typeof(BitcasaFileInfo))
                 {
                     // The source stays on the server after a copy; its cache entry is dropped here
-                    // and returns only after its folder is reloaded.
+                    // and comes back when its folder is reloaded below.
                     BitcasaFileInfo.dirTree.Remove(oldpath.fullpath);
                 }
+                reloadDir(BitcasaFileInfo.pathtoparent(oldpath.path), null);
                 if (callback != null) callback(totalv += (50 / oldpaths.Length));
             }
             reloadDir(newpath.fullpath, null);

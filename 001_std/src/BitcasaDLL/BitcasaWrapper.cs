@@ -30,6 +30,7 @@ namespace BitcasaDLL
 				// Teardown runs before delete, the same order threadwork.Release uses.
 				Module1.aaz(obj);
 				Module1.delete(obj);
+				this.obj = null;
 			}
 		}
 

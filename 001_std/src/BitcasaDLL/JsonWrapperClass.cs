@@ -89,8 +89,9 @@ namespace BitcasaDLL
 		public override Int64 GetInteger()
 		{
 			// Parses the raw JSON text rather than casting value, so large integers keep full
-			// precision.
-			return Convert.ToInt64(json);//用Json內部的值
+			// precision; a text with a fraction or exponent falls back to value.
+			Int64 result;
+			return Int64.TryParse(json, out result) ? result : (Int64)value;//用Json內部的值
 		}
 	}
 	public class json_objectWrapper : jsonitemWrapper
