@@ -9,7 +9,7 @@ using System.Runtime.Serialization;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
 
-namespace d
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Handlers are run in LIFO order, the newest first, on domain unload or process exit.

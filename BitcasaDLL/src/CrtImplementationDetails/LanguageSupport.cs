@@ -1,9 +1,9 @@
 using System.Runtime.InteropServices;
 using std;
-using d;
+using CrtImplementationDetails;
 using System.Runtime.CompilerServices;
 using System.Security.Permissions;
-namespace d
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// Opaque pointer-sized native type; Size 8 must match it.
