@@ -158,7 +158,7 @@ namespace CrtImplementationDetails
 			args[1] = (this.Message != null) ? this.Message : string.Empty;
 			args[2] = (str != null) ? str : string.Empty;
 			args[3] = (str2 != null) ? str2 : string.Empty;
-			return string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", args);
+			return string.Format(formatString, args);
 		}
 
 		public Exception NestedException
