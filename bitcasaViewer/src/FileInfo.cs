@@ -71,24 +71,23 @@ namespace bitcasaViewer
         public static FileInfo GetItem(json_objectWrapper Item, String parent)
         {
             FileInfo fi = new FileInfo();
-            jsonitemWrapper it = (jsonitemWrapper)Item;
             // An empty parent means the entry's own path decides where it sits in the display
             // tree.
-            fi.parentpath = parent == "" ? pathtoparent(it["path"].GetString()) : parent ;
-            fi.category = it["category"].GetString();
-            fi.name = it["name"].GetString();
-            fi.mtime = it["mtime"].GetDouble();
-            fi.path = it["path"].GetString();
-            fi.type = (int)it["type"].GetDouble();
-            fi.mount_point = it["mount_point"].GetString();
-            fi.mirrored = it["mirrored"].GetBool();
-            fi.origin_device = it["origin_device"].GetString();
-            fi.origin_device_id = it["origin_device_id"].GetString();
-            fi.sync_type = it["sync_type"].GetString();
-            fi.manifest_name = it["manifest_name"].GetString();
-            fi.id = it["id"].GetString();
-            fi.incomplete = it["incomplete"].GetBool();
-            fi.size = it["size"].GetInteger();
+            fi.parentpath = parent == "" ? pathtoparent(Item["path"].GetString()) : parent ;
+            fi.category = Item["category"].GetString();
+            fi.name = Item["name"].GetString();
+            fi.mtime = Item["mtime"].GetDouble();
+            fi.path = Item["path"].GetString();
+            fi.type = (int)Item["type"].GetDouble();
+            fi.mount_point = Item["mount_point"].GetString();
+            fi.mirrored = Item["mirrored"].GetBool();
+            fi.origin_device = Item["origin_device"].GetString();
+            fi.origin_device_id = Item["origin_device_id"].GetString();
+            fi.sync_type = Item["sync_type"].GetString();
+            fi.manifest_name = Item["manifest_name"].GetString();
+            fi.id = Item["id"].GetString();
+            fi.incomplete = Item["incomplete"].GetBool();
+            fi.size = Item["size"].GetInteger();
             // Registering here keys the entry by display path and maps its service path to that
             // display path, so later children can find their parent; loading a name twice
             // overwrites the earlier entry.

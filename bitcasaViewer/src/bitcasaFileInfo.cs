@@ -167,38 +167,22 @@ namespace bitcasaViewer
             { 
                 BitcasaFileInfo target = new BitcasaFileInfo();
                 target.parentpath = parent == "" ? pathtoparent(Item["path"].GetString()) : parent;
-                var val = Item["category"];
-                target.category = val.GetString();
-                val = Item["name"];
-                target.name = val.GetString();
-                val = Item["mtime"];
-                target.mtime = val.GetDouble();
-                val = Item["ctime"];
-                target.ctime = val.GetDouble();
-                val = Item["birth_time"];
-                target.birth_time = val.GetDouble();
-                val = Item["path"];
-                target.path = val.GetString();
-                val = Item["type"];
-                target.type = (int)val.GetDouble();
-                val = Item["mount_point"];
-                target.mount_point = val.GetString();
-                val = Item["mirrored"];
-                target.mirrored = val.GetBool();
-                val = Item["origin_device"];
-                target.origin_device = val.GetString();
-                val = Item["origin_device_id"];
-                target.origin_device_id = val.GetString();
-                val = Item["sync_type"];
-                target.sync_type = val.GetString();
-                val = Item["manifest_name"];
-                target.manifest_name = val.GetString();
-                val = Item["id"];
-                target.id = val.GetString();
-                val = Item["incomplete"];
-                target.incomplete = val.GetBool();
-                val = Item["size"];
-                target.size = val.GetInteger();
+                target.category = Item["category"].GetString();
+                target.name = Item["name"].GetString();
+                target.mtime = Item["mtime"].GetDouble();
+                target.ctime = Item["ctime"].GetDouble();
+                target.birth_time = Item["birth_time"].GetDouble();
+                target.path = Item["path"].GetString();
+                target.type = (int)Item["type"].GetDouble();
+                target.mount_point = Item["mount_point"].GetString();
+                target.mirrored = Item["mirrored"].GetBool();
+                target.origin_device = Item["origin_device"].GetString();
+                target.origin_device_id = Item["origin_device_id"].GetString();
+                target.sync_type = Item["sync_type"].GetString();
+                target.manifest_name = Item["manifest_name"].GetString();
+                target.id = Item["id"].GetString();
+                target.incomplete = Item["incomplete"].GetBool();
+                target.size = Item["size"].GetInteger();
                 lock (typeof(BitcasaFileInfo))
                 {
                     dirTree[target.fullpath] = target;
@@ -232,13 +216,12 @@ namespace bitcasaViewer
         {
             // mtime holds milliseconds since the Unix epoch in UTC; 86400000 gives 1970/01/02
             // 00:00:00 UTC, shown in local time.
-            DateTime result = UnixEpoch.AddMilliseconds(mtime).ToLocalTime();
-            return result.ToString("yyyy/MM/dd HH:mm:ss");
+            return UnixEpoch.AddMilliseconds(mtime).ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss");
         }
 
         public static double DateTimeTomtime(DateTime t)
         {
-            return t.ToUniversalTime().Subtract(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
+            return t.ToUniversalTime().Subtract(UnixEpoch).TotalMilliseconds;
         }
     }
 }
