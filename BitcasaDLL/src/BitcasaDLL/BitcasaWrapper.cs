@@ -19,18 +19,17 @@ namespace BitcasaDLL
 			// Allocates 400 bytes, matching the declared size of BitcasaAPI.
 			BitcasaAPI* objTemp = (BitcasaAPI*)Module1.@new(400);
 			// A failed allocation leaves obj null, and ReleaseObj then does nothing.
-			obj = objTemp == null ? null : (BitcasaAPI*)Module1.aax(objTemp);
+			obj = objTemp == null ? null : Module1.aax(objTemp);
 		}
 
 		unsafe void ReleaseObj()
 		{
-			BitcasaAPI* obj = this.obj;
 			if (obj != null)
 			{
 				// Teardown runs before delete, the same order threadwork.Release uses.
 				Module1.aaz(obj);
 				Module1.delete(obj);
-				this.obj = null;
+				obj = null;
 			}
 		}
 
