@@ -10,7 +10,7 @@ using Xunit;
 namespace bitcasaViewer.Tests
 {
     /// <summary>
-    /// Jobs 1 to 12 through BitcasaServer, against a fresh stand-in of the service on a free port.
+    /// BitcasaServer's service operations, against a fresh stand-in of the service on a free port.
     /// </summary>
     public class ServiceTests : IDisposable
     {
