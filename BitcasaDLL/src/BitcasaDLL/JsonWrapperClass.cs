@@ -18,7 +18,7 @@ namespace BitcasaDLL
 		{
 			get
 			{
-				if (this != null && this["error"].type == jsonitem.itemtype.item_null)
+				if (this["error"].type == jsonitem.itemtype.item_null)
 				{
 					return false;
 				}
